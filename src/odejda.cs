@@ -315,9 +315,9 @@ namespace Odejda
 	   }
 	   public void AddArmor(Armor armor)
 	   {
-		  // The cast is needed because Clone returns object. Its runtime type is armor's own, so a
-		  // subclass instance stays that subclass.
-		  armorList.Add((Armor)armor.Clone());
+		  // Clone makes an instance of armor's own runtime type, so a subclass instance stays that
+		  // subclass.
+		  armorList.Add(armor.Clone());
 	   }
 	   public Armor GetArmor(int index)
 	   {
@@ -369,7 +369,7 @@ namespace Odejda
 	   public void AddHelmet(Helmet helmet)
 	   {
 		  // As in Armors, a clone is stored and the caller keeps its own instance.
-		  helmetList.Add((Helmet)helmet.Clone());
+		  helmetList.Add(helmet.Clone());
 	   }
 	   public Helmet GetHelmet(int index)
 	   {
@@ -409,7 +409,7 @@ namespace Odejda
 	   }
 	   public void AddNecklace(Necklace necklace)
 	   {
-		  necklaceList.Add((Necklace)necklace.Clone());
+		  necklaceList.Add(necklace.Clone());
 	   }
 	   public Necklace GetNecklace(int index)
 	   {
@@ -447,7 +447,7 @@ namespace Odejda
 	   }
 	   public void AddEaring(Earing earing)
 	   {
-		  earingList.Add((Earing)earing.Clone());
+		  earingList.Add(earing.Clone());
 	   }
 	   public Earing GetEaring(int index)
 	   {
@@ -485,7 +485,7 @@ namespace Odejda
 	   }
 	   public void AddBoot(Boot boot)
 	   {
-		  bootList.Add((Boot)boot.Clone());
+		  bootList.Add(boot.Clone());
 	   }
 	   public Boot GetBoot(int index)
 	   {
@@ -523,7 +523,7 @@ namespace Odejda
 	   }
 	   public void AddShield(Shield shield)
 	   {
-		  shieldList.Add((Shield)shield.Clone());
+		  shieldList.Add(shield.Clone());
 	   }
 	   public Shield GetShield(int index)
 	   {
@@ -561,7 +561,7 @@ namespace Odejda
 	   }
 	   public void AddShirt(Shirt shirt)
 	   {
-		  shirtList.Add((Shirt)shirt.Clone());
+		  shirtList.Add(shirt.Clone());
 	   }
 	   public Shirt GetShirt(int index)
 	   {
@@ -599,7 +599,7 @@ namespace Odejda
 	   }
 	   public void AddWeapon(Weapon weapon)
 	   {
-		  weaponList.Add((Weapon)weapon.Clone());
+		  weaponList.Add(weapon.Clone());
 	   }
 	   public Weapon GetWeapon(int index)
 	   {
@@ -637,7 +637,7 @@ namespace Odejda
 	   }
 	   public void AddRing(Ring ring)
 	   {
-		  ringList.Add((Ring)ring.Clone());
+		  ringList.Add(ring.Clone());
 	   }
 	   public Ring GetRing(int index)
 	   {
@@ -675,7 +675,7 @@ namespace Odejda
 	   }
 	   public void AddGlove(Glove glove)
 	   {
-		  gloveList.Add((Glove)glove.Clone());
+		  gloveList.Add(glove.Clone());
 	   }
 	   public Glove GetGlove(int index)
 	   {
@@ -716,7 +716,7 @@ namespace Odejda
 	   }
 	   public void AddPlash(Plash plash)
 	   {
-		  plashiList.Add((Plash)plash.Clone());
+		  plashiList.Add(plash.Clone());
 	   }
 	   public Plash GetPlash(int index)
 	   {

@@ -23,11 +23,10 @@ namespace Odejda
 		   foreach( FieldInfo fi in this.GetType().GetFields())
 		   {
 		      // test if this particular field implements icloneable
-		      Type ICloneType=null;
 		      // String implements ICloneable, and its Clone returns the same instance, so name is
 		      // shared rather than duplicated. A null value in a cloneable field is copied as
 		      // null.
-		      ICloneType=fi.FieldType.GetInterface("ICloneable",true);      
+		      Type ICloneType=fi.FieldType.GetInterface("ICloneable",true);      
 		      if(ICloneType!=null) // if it does, we will clone the archetype and set it in the newly created object
 		      {
 		        ICloneable  IC=(ICloneable)fi.GetValue(this);
@@ -40,11 +39,10 @@ namespace Odejda
 		      }
 		      // check if this is a record container 
 		      // (as much as IList defines even more than a RecordCountainer , this should be enough for this purpose
-		      Type ICloneType2=null;
 		      // String also implements IEnumerable. It matches neither IList nor IDictionary
 		      // below, so name passes through this block untouched, even when it is null.
-		      ICloneType2=fi.FieldType.GetInterface("IEnumerable",true);
-		      if(ICloneType2!=null)
+		      Type IEnumerableType=fi.FieldType.GetInterface("IEnumerable",true);
+		      if(IEnumerableType!=null)
 		      {
 		        // if it is , we iterate through all of its members
 		        // and see if it's members are clonable.
@@ -62,15 +60,13 @@ namespace Odejda
 		           foreach(object item in RC)
 		           { 
 		              // test if item is clonable
-					  Type ItemType=null;
 					  // A null item in the list throws NullReferenceException here.
-					  ItemType=item.GetType().GetInterface("ICloneable",true);
+					  Type ItemType=item.GetType().GetInterface("ICloneable",true);
 					  if(ItemType!=null)
 					  {
-					     ICloneable  items=(ICloneable)item;
 					     // pos2 keeps the item's position, so a cloned item replaces the entry at
 					     // the same index.
-					     List[pos2]=items.Clone();
+					     List[pos2]=((ICloneable)item).Clone();
 					  }
 					  // pos2 advances for every item, cloned or not, so indexes stay aligned with
 					  // the source order.
@@ -81,19 +77,15 @@ namespace Odejda
 		        if (DictTest!=null) // this is a IDictionary
 		        {
 		           IDictionary Dict=(IDictionary) fis[pos].GetValue(newobj);
-		           pos2=0;
 		           foreach(DictionaryEntry de in RC)
 		           {
-		              Type ItemType=null;
 		              // A null dictionary value throws NullReferenceException here. Keys are
 		              // reused, not cloned.
-		              ItemType=de.Value.GetType().GetInterface("ICloneable",true);
+		              Type ItemType=de.Value.GetType().GetInterface("ICloneable",true);
 		              if(ItemType!=null)
 		              {
-		                 ICloneable  items=(ICloneable)de.Value;
-		                 Dict[de.Key]=items.Clone();
+		                 Dict[de.Key]=((ICloneable)de.Value).Clone();
 		              }
-		              pos2++;
 		           }
 		           
 		        }
